@@ -9,6 +9,7 @@ namespace SANServerHostSvc.Tests
 	using System.Runtime.Remoting.Channels;
 	using System.Runtime.Remoting.Channels.Http;
 	using System.Runtime.Remoting.Channels.Tcp;
+	using System.Security;
 	using IxmeZo.Utility.SANConfig.SANServerInterface;
 	using IxmeZo.Utility.SANConfig.SANCfgCommonInterface;
 	using IxmeZo.Utility.SANConfig.iScsiClientInterface;
@@ -53,6 +54,9 @@ namespace SANServerHostSvc.Tests
 						object proxy = Activator.GetObject(typeof(MarshalByRefObject), url + uri);
 						Assert.Equal(type.FullName, proxy.ToString());
 					}
+					// An object reference sent by a client is refused, not deserialized.
+					object server = Activator.GetObject(typeof(MarshalByRefObject), url + "FileSystemServer");
+					Assert.Throws<SecurityException>(() => server.Equals(new FileSystemServer()));
 				}
 			}
 			finally

@@ -82,7 +82,7 @@ namespace IxmeZo.Utility.SANConfig.SANServerInterface
 			httpProperties["port"] = portnoHttp;
 			
 			System.Runtime.Remoting.Channels.BinaryServerFormatterSinkProvider serverProvider = new System.Runtime.Remoting.Channels.BinaryServerFormatterSinkProvider();
-			serverProvider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
+			serverProvider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Low;
 			System.Runtime.Remoting.Channels.BinaryClientFormatterSinkProvider clientProvider = new System.Runtime.Remoting.Channels.BinaryClientFormatterSinkProvider();
 			
 			System.Runtime.Remoting.Channels.Http.HttpChannel httpChannel = new System.Runtime.Remoting.Channels.Http.HttpChannel(httpProperties, clientProvider, serverProvider);
